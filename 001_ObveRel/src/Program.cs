@@ -41,6 +41,7 @@ namespace ObveRel
            if (!dest_dir.Exists)
            {
               dest_dir.Create();
+              dest_dir.Refresh();
               dest_dir.Attributes = src_dir.Attributes;
            }
            foreach (FileInfo fi in src_dir.GetFiles())

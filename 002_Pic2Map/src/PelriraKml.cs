@@ -85,7 +85,7 @@ namespace Pic2Map
                 string dir = Path.GetDirectoryName(filepath);
                 // The hrefs in the document are relative ("files/..."), so the image folder in the
                 // working directory is copied beside the output for them to resolve.
-                CopyDirectory("files", dir + "\\files");
+                CopyDirectory("files", Path.Combine(dir, "files"));
                 doc.Save(filepath);
             }
             else
@@ -659,7 +659,7 @@ namespace Pic2Map
         /// <param name="in_file">入力ファイル</param>
         /// <param name="out_file">出力ファイル</param>
         /// <param name="compress_per">圧縮する割合</param>
-        private void CopyImage(string in_file, string out_file, int compress_per)
+        internal void CopyImage(string in_file, string out_file, int compress_per)
         {
             // Any percentage outside 1 to 100 copies the file unchanged.
             if (compress_per >= 101 || compress_per <= 0)
