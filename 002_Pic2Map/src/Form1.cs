@@ -90,13 +90,14 @@ namespace Pic2Map {
                 double lat = 0, lng = 0, ang = 0;
                 bool gps = false;
                 using (Image img = Image.FromFile(file)) {
+                    int[] ids = img.PropertyIdList;
                     //GPS緯度(0x0002)・GPS経度(0x0004)
-                    if (Array.IndexOf(img.PropertyIdList, 0x0002) >= 0 && Array.IndexOf(img.PropertyIdList, 0x0004) >= 0) {
+                    if (Array.IndexOf(ids, 0x0002) >= 0 && Array.IndexOf(ids, 0x0004) >= 0) {
                         gps = true;
-                        lat = ToDegree(img.GetPropertyItem(0x0002).Value) * (GpsRef(img, 0x0001) == "S" ? -1 : 1);
-                        lng = ToDegree(img.GetPropertyItem(0x0004).Value) * (GpsRef(img, 0x0003) == "W" ? -1 : 1);
+                        lat = ToDegree(img.GetPropertyItem(0x0002).Value) * (GpsRef(img, ids, 0x0001) == "S" ? -1 : 1);
+                        lng = ToDegree(img.GetPropertyItem(0x0004).Value) * (GpsRef(img, ids, 0x0003) == "W" ? -1 : 1);
                         //GPS撮影方向(0x0011)
-                        if (Array.IndexOf(img.PropertyIdList, 0x0011) >= 0) {
+                        if (Array.IndexOf(ids, 0x0011) >= 0) {
                             ang = Rational(img.GetPropertyItem(0x0011).Value, 0);
                         }
                     }
@@ -159,8 +160,8 @@ namespace Pic2Map {
         /// <summary>
         /// N/S、E/W の参照文字を取得します
         /// </summary>
-        private static string GpsRef(Image img, int id) {
-            if (Array.IndexOf(img.PropertyIdList, id) < 0) {
+        private static string GpsRef(Image img, int[] ids, int id) {
+            if (Array.IndexOf(ids, id) < 0) {
                 return "";
             }
             return Encoding.ASCII.GetString(img.GetPropertyItem(id).Value).TrimEnd('\0');
