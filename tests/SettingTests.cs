@@ -19,7 +19,7 @@ namespace Tests {
         }
 
         /// <summary>
-        /// OK で保存した値は次に開いた設定画面に表示され、Cancel は何も保存しない
+        /// OK で保存した値は次に開いた設定画面に表示され、再アクティブ化で編集は消えず、Cancel は何も保存しない
         /// </summary>
         [Fact]
         public void OkSavesAndCancelDoesNot() {
@@ -30,9 +30,13 @@ namespace Tests {
             ((Button)frm.Controls["button1"]).PerformClick();
 
             frm = OpenSetting();
+            Raise(frm, "OnActivated", System.EventArgs.Empty);
             Assert.Equal("1234", frm.Controls["txtMaxWidth"].Text);
             Assert.Equal(50, ((TrackBar)frm.Controls["sld画像品質"]).Value);
             frm.Controls["txtMaxWidth"].Text = "999";
+            //別のウィンドウから戻っても未保存の編集は残る
+            Raise(frm, "OnActivated", System.EventArgs.Empty);
+            Assert.Equal("999", frm.Controls["txtMaxWidth"].Text);
             ((Button)frm.Controls["button2"]).PerformClick();
 
             frm = OpenSetting();

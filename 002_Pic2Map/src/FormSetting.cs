@@ -141,11 +141,11 @@ namespace Pic2Map {
         }
 
         /// <summary>
-        /// フォームがアクティブになった時に設定を再読み込みします
+        /// フォームが最初にアクティブになった時に設定を再読み込みします
         /// </summary>
         private void FormSetting_Activated(object sender, EventArgs e) {
-            // Runs each time the form regains focus, so unsaved edits are replaced by the stored
-            // settings.
+            // Runs only once, so switching away and back keeps the user's unsaved edits.
+            this.Activated -= this.FormSetting_Activated;
             _pxml.LoadSetting();
         }
 

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -92,7 +93,7 @@ namespace Pic2Map
             {                                     //KMZの場合
                 // The whole path is lowercased before the extension is swapped, so
                 // "C:\Out\Map.KMZ" gives a temporary file "c:\out\map.kml".
-                string kmlfile = filepath.ToLower().Replace(".kmz", ".kml");
+                string kmlfile = Path.ChangeExtension(filepath.ToLower(), ".kml");
                 doc.Save(kmlfile);
                 // The copy gives the zip entry a fixed name at the archive root, whatever file
                 // name was chosen.
@@ -332,22 +333,22 @@ namespace Pic2Map
             PointNode.AppendChild(coordinatesNode);
 
             // KML puts longitude before latitude.
-            coordinatesNode.AppendChild(doc.CreateTextNode(lng.ToString() + "," + lat.ToString()));
+            coordinatesNode.AppendChild(doc.CreateTextNode(lng.ToString(CultureInfo.InvariantCulture) + "," + lat.ToString(CultureInfo.InvariantCulture)));
 
             XmlNode LookAtNode = doc.CreateElement("LookAt");
             PlacemarkNode.AppendChild(LookAtNode);
 
             XmlNode longitudeNode = doc.CreateElement("longitude");
             LookAtNode.AppendChild(longitudeNode);
-            longitudeNode.AppendChild(doc.CreateTextNode(lng.ToString()));
+            longitudeNode.AppendChild(doc.CreateTextNode(lng.ToString(CultureInfo.InvariantCulture)));
 
             XmlNode latitudeNode = doc.CreateElement("latitude");
             LookAtNode.AppendChild(latitudeNode);
-            latitudeNode.AppendChild(doc.CreateTextNode(lat.ToString()));
+            latitudeNode.AppendChild(doc.CreateTextNode(lat.ToString(CultureInfo.InvariantCulture)));
 
             XmlNode rangeNode = doc.CreateElement("range");
             LookAtNode.AppendChild(rangeNode);
-            rangeNode.AppendChild(doc.CreateTextNode(range.ToString()));
+            rangeNode.AppendChild(doc.CreateTextNode(range.ToString(CultureInfo.InvariantCulture)));
         }
 
         /// <summary>
@@ -361,8 +362,8 @@ namespace Pic2Map
 
             // Row 0 sets the opening view of the whole document, so the grid must have at least
             // one row. An empty grid throws here.
-            string kmlLng = dgv["AfterLng", 0].Value.ToString();
-            string kmlLat = dgv["AfterLat", 0].Value.ToString();
+            string kmlLng = Convert.ToString(dgv["AfterLng", 0].Value, CultureInfo.InvariantCulture);
+            string kmlLat = Convert.ToString(dgv["AfterLat", 0].Value, CultureInfo.InvariantCulture);
 
             node = doc.CreateElement("LookAt");
             DocumentNode.AppendChild(node);
@@ -414,8 +415,8 @@ namespace Pic2Map
                     XmlNode PlacemarkNode = doc.CreateElement("Placemark");
                     SiteNode.AppendChild(PlacemarkNode);
 
-                    kmlLng = dgv["AfterLng", i].Value.ToString();
-                    kmlLat = dgv["AfterLat", i].Value.ToString();
+                    kmlLng = Convert.ToString(dgv["AfterLng", i].Value, CultureInfo.InvariantCulture);
+                    kmlLat = Convert.ToString(dgv["AfterLat", i].Value, CultureInfo.InvariantCulture);
 
                     XmlNode nd1 = null;
                     XmlNode nd2 = null;
@@ -488,8 +489,8 @@ namespace Pic2Map
             {
                 if (dgv["No", i].Value.ToString() != "未")
                 {
-                    kmlLng = dgv["AfterLng", i].Value.ToString();
-                    kmlLat = dgv["AfterLat", i].Value.ToString();
+                    kmlLng = Convert.ToString(dgv["AfterLng", i].Value, CultureInfo.InvariantCulture);
+                    kmlLat = Convert.ToString(dgv["AfterLat", i].Value, CultureInfo.InvariantCulture);
 
                     XmlNode PlacemarkNode = doc.CreateElement("Placemark");
                     FolderNode.AppendChild(PlacemarkNode);
@@ -517,7 +518,7 @@ namespace Pic2Map
 
                     XmlNode headingNode = doc.CreateElement("heading");
                     LookAtNode.AppendChild(headingNode);
-                    headingNode.AppendChild(doc.CreateTextNode(dgv["Ang", i].Value.ToString()));
+                    headingNode.AppendChild(doc.CreateTextNode(Convert.ToString(dgv["Ang", i].Value, CultureInfo.InvariantCulture)));
 
                     string nm3 = dgv["ImageFileName", i].Value.ToString();
                     XmlNode nameNode3 = doc.CreateElement("name");
@@ -525,15 +526,15 @@ namespace Pic2Map
                     PlacemarkNode.AppendChild(nameNode3);
 
                     XmlNode style = doc.CreateElement("styleUrl");
-                    // The style id and SaveArrow's file name both go through Convert.ToInt32, so
-                    // "#arrowN" names the angleN.png written below. For a double, halves round to
-                    // even: 44.5 gives 44.
-                    style.AppendChild(doc.CreateTextNode("#arrow" + Convert.ToInt32(dgv["Ang", i].Value).ToString()));
+                    // The style id and SaveArrow's file name both go through Convert.ToInt32 and
+                    // wrap into 0 to 359, so "#arrowN" names the angleN.png written below. For a
+                    // double, halves round to even: 44.5 gives 44.
+                    style.AppendChild(doc.CreateTextNode("#arrow" + ((Convert.ToInt32(dgv["Ang", i].Value) % 360 + 360) % 360).ToString()));
                     PlacemarkNode.AppendChild(style);
 
                     // Each kept row writes its arrow image. Rows with the same angle overwrite the
                     // same file.
-                    SaveArrow(Convert.ToInt32(dgv["Ang", i].Value));
+                    SaveArrow((Convert.ToInt32(dgv["Ang", i].Value) % 360 + 360) % 360);
 
                     XmlNode mode = doc.CreateElement("altitudeMode");
                     mode.AppendChild(doc.CreateTextNode("clampToGround"));
@@ -583,6 +584,7 @@ namespace Pic2Map
                     // already exist there for the save below.
                     Image im2 = Image.FromFile("ya2.png");
                     image2.DrawImage(im2, rect2);
+                    im2.Dispose();
                     bmp2.Save("files/angle" + Convert.ToInt32(angle).ToString() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                     image2.ResetTransform();
                     mat.Reset();
@@ -634,16 +636,16 @@ namespace Pic2Map
 
             XmlNode npsewNode = doc.CreateElement("north");
             LatLonBoxNode.AppendChild(npsewNode);
-            npsewNode.AppendChild(doc.CreateTextNode(latN.ToString()));
+            npsewNode.AppendChild(doc.CreateTextNode(latN.ToString(CultureInfo.InvariantCulture)));
             npsewNode = doc.CreateElement("south");
             LatLonBoxNode.AppendChild(npsewNode);
-            npsewNode.AppendChild(doc.CreateTextNode(latS.ToString()));
+            npsewNode.AppendChild(doc.CreateTextNode(latS.ToString(CultureInfo.InvariantCulture)));
             npsewNode = doc.CreateElement("east");
             LatLonBoxNode.AppendChild(npsewNode);
-            npsewNode.AppendChild(doc.CreateTextNode(lngE.ToString()));
+            npsewNode.AppendChild(doc.CreateTextNode(lngE.ToString(CultureInfo.InvariantCulture)));
             npsewNode = doc.CreateElement("west");
             LatLonBoxNode.AppendChild(npsewNode);
-            npsewNode.AppendChild(doc.CreateTextNode(lngW.ToString()));
+            npsewNode.AppendChild(doc.CreateTextNode(lngW.ToString(CultureInfo.InvariantCulture)));
 
             npsewNode = doc.CreateElement("rotation");
             LatLonBoxNode.AppendChild(npsewNode);

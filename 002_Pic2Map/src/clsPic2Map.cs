@@ -42,6 +42,8 @@ namespace Pic2Map {
                 while (ms.Length == 0) {
                     System.Threading.Thread.Sleep(100);
                 }
+                //書き込み後は末尾にあるので先頭から読む
+                ms.Position = 0;
                 // Listeners are called on a thread-pool thread, and the size is restored only
                 // after they return.
                 retImage?.Invoke(Image.FromStream(ms));
