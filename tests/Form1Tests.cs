@@ -65,7 +65,7 @@ namespace Tests {
                 Assert.Equal("gps.jpg", dgv["ImageFileName", 0].Value);
                 Assert.Equal(35.5, (double)dgv["AfterLat", 0].Value, 6);
                 Assert.Equal(-139.25, (double)dgv["AfterLng", 0].Value, 6);
-                Assert.Equal(45.5, (double)dgv["Ang", 0].Value, 6);
+                Assert.Equal(123.4, (double)dgv["Ang", 0].Value, 6);
                 Assert.Equal("未", dgv["No", 1].Value);
                 Assert.Equal(0.0, dgv["AfterLat", 1].Value);
             }
@@ -84,7 +84,7 @@ namespace Tests {
 
             XmlDocument doc = new XmlDocument();
             using (ZipFile zip = ZipFile.Read(kmz)) {
-                foreach (string name in new[] { "files/gps.jpg", "files/angle46.png", "files/pMark.png", "files/pAngle.png" }) {
+                foreach (string name in new[] { "files/gps.jpg", "files/angle123.png", "files/pMark.png", "files/pAngle.png" }) {
                     Assert.True(zip.ContainsEntry(name), name);
                 }
                 Assert.False(zip.ContainsEntry("files/nogps.jpg"));
@@ -95,7 +95,7 @@ namespace Tests {
             XmlNodeList points = doc.GetElementsByTagName("coordinates");
             Assert.Equal(2, points.Count);
             Assert.Equal("-139.25,35.5,0", points[0].InnerText);
-            Assert.Equal("#arrow46", doc.GetElementsByTagName("styleUrl")[1].InnerText);
+            Assert.Equal("#arrow123", doc.GetElementsByTagName("styleUrl")[1].InnerText);
             Assert.False(Directory.Exists(Path.Combine(Helpers.BinDir, "files")));
             Directory.Delete(dir, true);
         }
@@ -113,7 +113,7 @@ namespace Tests {
             XmlDocument doc = new XmlDocument();
             doc.Load(Path.Combine(dir, "map.kml"));
             foreach (XmlNode href in doc.GetElementsByTagName("href")) {
-                if (!href.InnerText.StartsWith("files/angle") || href.InnerText == "files/angle46.png") {
+                if (!href.InnerText.StartsWith("files/angle") || href.InnerText == "files/angle123.png") {
                     Assert.True(File.Exists(Path.Combine(dir, href.InnerText)), href.InnerText);
                 }
             }

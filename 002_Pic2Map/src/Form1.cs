@@ -10,6 +10,11 @@ namespace Pic2Map {
     /// メイン画面（写真一覧、KML/KMZ出力、地図表示と画像保存、設定）
     /// </summary>
     public partial class Form1 : Form {
+        #region フィールド（private）
+        //EXIF がビッグエンディアン（MM）で、値がそのバイト順のまま返される（Mono の libgdiplus）か
+        private static bool motorola;
+        #endregion
+
         #region コンストラクタ
         public Form1() {
             InitializeComponent();
@@ -91,6 +96,8 @@ namespace Pic2Map {
                 bool gps = false;
                 using (Image img = Image.FromFile(file)) {
                     int[] ids = img.PropertyIdList;
+                    //Windows の GDI+ は値をリトルエンディアンに揃えるが、libgdiplus はファイルのまま返す
+                    motorola = Type.GetType("Mono.Runtime") != null && IsMotorola(file);
                     //GPS緯度(0x0002)・GPS経度(0x0004)
                     if (Array.IndexOf(ids, 0x0002) >= 0 && Array.IndexOf(ids, 0x0004) >= 0) {
                         gps = true;
@@ -154,7 +161,23 @@ namespace Pic2Map {
         }
 
         private static double Rational(byte[] v, int offset) {
+            if (motorola) {
+                v = (byte[])v.Clone();
+                Array.Reverse(v, offset, 4);
+                Array.Reverse(v, offset + 4, 4);
+            }
             return (double)BitConverter.ToUInt32(v, offset) / BitConverter.ToUInt32(v, offset + 4);
+        }
+
+        /// <summary>
+        /// EXIF のバイト順が Motorola（MM）かをファイル先頭の APP1 から調べます
+        /// </summary>
+        private static bool IsMotorola(string file) {
+            byte[] head = new byte[65536];
+            using (FileStream fs = File.OpenRead(file)) {
+                fs.Read(head, 0, head.Length);
+            }
+            return Encoding.GetEncoding(28591).GetString(head).Contains("Exif\0\0MM");
         }
 
         /// <summary>
