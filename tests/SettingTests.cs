@@ -89,7 +89,8 @@ namespace Tests {
                     Helpers.Run("xdotool", "type --window " + dlg + " newkey42", Helpers.BinDir);
                     Helpers.Run("xdotool", "key --window " + dlg + " Tab Tab Tab Tab space", Helpers.BinDir);
                     Helpers.WaitFor(() => File.Exists(gmapBase) && File.ReadAllText(gmapBase).Contains("key=newkey42&"));
-                    Assert.Contains(gmapBase, File.ReadAllText(Path.Combine(Helpers.BinDir, "MakeJavaScript.bat")));
+                    //バッチファイルは gmap.base の後に書き換えられる
+                    Helpers.WaitFor(() => File.ReadAllText(Path.Combine(Helpers.BinDir, "MakeJavaScript.bat")).Contains(gmapBase));
                     Assert.Equal("newkey42", PelriraXml.GetSetting("txtGmapKey", ""));
                 } finally {
                     p.Kill();
