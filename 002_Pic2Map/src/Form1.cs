@@ -10,11 +10,6 @@ namespace Pic2Map {
     /// メイン画面（写真一覧、KML/KMZ出力、地図表示と画像保存、設定）
     /// </summary>
     public partial class Form1 : Form {
-        #region フィールド（private）
-        //EXIF がビッグエンディアン（MM）で、値がそのバイト順のまま返される（Mono の libgdiplus）か
-        private static bool motorola;
-        #endregion
-
         #region コンストラクタ
         public Form1() {
             InitializeComponent();
@@ -97,15 +92,15 @@ namespace Pic2Map {
                 using (Image img = Image.FromFile(file)) {
                     int[] ids = img.PropertyIdList;
                     //Windows の GDI+ は値をリトルエンディアンに揃えるが、libgdiplus はファイルのまま返す
-                    motorola = Type.GetType("Mono.Runtime") != null && IsMotorola(file);
+                    bool motorola = Type.GetType("Mono.Runtime") != null && IsMotorola(file);
                     //GPS緯度(0x0002)・GPS経度(0x0004)
                     if (Array.IndexOf(ids, 0x0002) >= 0 && Array.IndexOf(ids, 0x0004) >= 0) {
                         gps = true;
-                        lat = ToDegree(img.GetPropertyItem(0x0002).Value) * (GpsRef(img, ids, 0x0001) == "S" ? -1 : 1);
-                        lng = ToDegree(img.GetPropertyItem(0x0004).Value) * (GpsRef(img, ids, 0x0003) == "W" ? -1 : 1);
+                        lat = ToDegree(img.GetPropertyItem(0x0002).Value, motorola) * (GpsRef(img, ids, 0x0001) == "S" ? -1 : 1);
+                        lng = ToDegree(img.GetPropertyItem(0x0004).Value, motorola) * (GpsRef(img, ids, 0x0003) == "W" ? -1 : 1);
                         //GPS撮影方向(0x0011)
                         if (Array.IndexOf(ids, 0x0011) >= 0) {
-                            ang = Rational(img.GetPropertyItem(0x0011).Value, 0);
+                            ang = Rational(img.GetPropertyItem(0x0011).Value, 0, motorola);
                         }
                     }
                 }
@@ -156,11 +151,14 @@ namespace Pic2Map {
         /// <summary>
         /// 度・分・秒の有理数3つを度に変換します
         /// </summary>
-        private static double ToDegree(byte[] v) {
-            return Rational(v, 0) + Rational(v, 8) / 60 + Rational(v, 16) / 3600;
+        private static double ToDegree(byte[] v, bool motorola) {
+            return Rational(v, 0, motorola) + Rational(v, 8, motorola) / 60 + Rational(v, 16, motorola) / 3600;
         }
 
-        private static double Rational(byte[] v, int offset) {
+        /// <summary>
+        /// 有理数（分子・分母）を読みます。motorola ならビッグエンディアンのまま返された値として並べ替えます
+        /// </summary>
+        private static double Rational(byte[] v, int offset, bool motorola) {
             if (motorola) {
                 v = (byte[])v.Clone();
                 Array.Reverse(v, offset, 4);

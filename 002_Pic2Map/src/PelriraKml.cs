@@ -526,15 +526,16 @@ namespace Pic2Map
                     PlacemarkNode.AppendChild(nameNode3);
 
                     XmlNode style = doc.CreateElement("styleUrl");
-                    // The style id and SaveArrow's file name both go through Convert.ToInt32 and
-                    // wrap into 0 to 359, so "#arrowN" names the angleN.png written below. For a
-                    // double, halves round to even: 44.5 gives 44.
-                    style.AppendChild(doc.CreateTextNode("#arrow" + ((Convert.ToInt32(dgv["Ang", i].Value) % 360 + 360) % 360).ToString()));
+                    // The style id and SaveArrow's file name both use this whole degree, wrapped
+                    // into 0 to 359, so "#arrowN" names the angleN.png written below. For a
+                    // double, Convert.ToInt32 rounds halves to even: 44.5 gives 44.
+                    int arrow = (Convert.ToInt32(dgv["Ang", i].Value) % 360 + 360) % 360;
+                    style.AppendChild(doc.CreateTextNode("#arrow" + arrow.ToString()));
                     PlacemarkNode.AppendChild(style);
 
                     // Each kept row writes its arrow image. Rows with the same angle overwrite the
                     // same file.
-                    SaveArrow((Convert.ToInt32(dgv["Ang", i].Value) % 360 + 360) % 360);
+                    SaveArrow(arrow);
 
                     XmlNode mode = doc.CreateElement("altitudeMode");
                     mode.AppendChild(doc.CreateTextNode("clampToGround"));
