@@ -12,13 +12,13 @@ namespace Pic2Map {
         private void InitializeComponent() {
             this.lblMaxWidth = new System.Windows.Forms.Label();
             this.lblMaxHeight = new System.Windows.Forms.Label();
-            this.lblQuanlity = new System.Windows.Forms.Label();
+            this.lblQuality = new System.Windows.Forms.Label();
             this.txtMaxWidth = new System.Windows.Forms.TextBox();
             this.txtMaxHeight = new System.Windows.Forms.TextBox();
             this.cboQuality = new System.Windows.Forms.ComboBox();
             this.button1 = new System.Windows.Forms.Button();
             this.button2 = new System.Windows.Forms.Button();
-            this.lblKemZoom = new System.Windows.Forms.Label();
+            this.lblKmlZoom = new System.Windows.Forms.Label();
             this.sld画像品質 = new System.Windows.Forms.TrackBar();
             this.cboKmlZoom = new System.Windows.Forms.ComboBox();
             this.sldKmlZoom = new System.Windows.Forms.TrackBar();
@@ -48,15 +48,15 @@ namespace Pic2Map {
             this.lblMaxHeight.TabIndex = 1;
             this.lblMaxHeight.Text = "画像 最大高さ (pixel)";
             // 
-            // lblQuanlity
+            // lblQuality
             // 
-            this.lblQuanlity.AutoSize = true;
-            this.lblQuanlity.ForeColor = System.Drawing.Color.Black;
-            this.lblQuanlity.Location = new System.Drawing.Point(43, 194);
-            this.lblQuanlity.Name = "lblQuanlity";
-            this.lblQuanlity.Size = new System.Drawing.Size(74, 24);
-            this.lblQuanlity.TabIndex = 2;
-            this.lblQuanlity.Text = "画像品質";
+            this.lblQuality.AutoSize = true;
+            this.lblQuality.ForeColor = System.Drawing.Color.Black;
+            this.lblQuality.Location = new System.Drawing.Point(43, 194);
+            this.lblQuality.Name = "lblQuality";
+            this.lblQuality.Size = new System.Drawing.Size(74, 24);
+            this.lblQuality.TabIndex = 2;
+            this.lblQuality.Text = "画像品質";
             // 
             // txtMaxWidth
             // 
@@ -116,15 +116,15 @@ namespace Pic2Map {
             this.button2.UseVisualStyleBackColor = true;
             this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
-            // lblKemZoom
+            // lblKmlZoom
             // 
-            this.lblKemZoom.AutoSize = true;
-            this.lblKemZoom.ForeColor = System.Drawing.Color.Black;
-            this.lblKemZoom.Location = new System.Drawing.Point(29, 280);
-            this.lblKemZoom.Name = "lblKemZoom";
-            this.lblKemZoom.Size = new System.Drawing.Size(170, 24);
-            this.lblKemZoom.TabIndex = 9;
-            this.lblKemZoom.Text = "KML初期表示ZOOM値";
+            this.lblKmlZoom.AutoSize = true;
+            this.lblKmlZoom.ForeColor = System.Drawing.Color.Black;
+            this.lblKmlZoom.Location = new System.Drawing.Point(29, 280);
+            this.lblKmlZoom.Name = "lblKmlZoom";
+            this.lblKmlZoom.Size = new System.Drawing.Size(170, 24);
+            this.lblKmlZoom.TabIndex = 9;
+            this.lblKmlZoom.Text = "KML初期表示ZOOM値";
             // 
             // sld画像品質
             // 
@@ -148,7 +148,7 @@ namespace Pic2Map {
             this.cboKmlZoom.Name = "cboKmlZoom";
             this.cboKmlZoom.Size = new System.Drawing.Size(100, 32);
             this.cboKmlZoom.TabIndex = 11;
-            this.cboKmlZoom.SelectedIndexChanged += new System.EventHandler(this.cbo写真位置_SelectedIndexChanged);
+            this.cboKmlZoom.SelectedIndexChanged += new System.EventHandler(this.cboKmlZoom_SelectedIndexChanged);
             // 
             // sldKmlZoom
             // 
@@ -160,7 +160,7 @@ namespace Pic2Map {
             this.sldKmlZoom.TabIndex = 12;
             this.sldKmlZoom.TickFrequency = 100;
             this.sldKmlZoom.Value = 300;
-            this.sldKmlZoom.Scroll += new System.EventHandler(this.sld写真位置_Scroll);
+            this.sldKmlZoom.Scroll += new System.EventHandler(this.sldKmlZoom_Scroll);
             // 
             // txtGmapKey
             // 
@@ -191,13 +191,13 @@ namespace Pic2Map {
             this.Controls.Add(this.sldKmlZoom);
             this.Controls.Add(this.cboKmlZoom);
             this.Controls.Add(this.sld画像品質);
-            this.Controls.Add(this.lblKemZoom);
+            this.Controls.Add(this.lblKmlZoom);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.cboQuality);
             this.Controls.Add(this.txtMaxHeight);
             this.Controls.Add(this.txtMaxWidth);
-            this.Controls.Add(this.lblQuanlity);
+            this.Controls.Add(this.lblQuality);
             this.Controls.Add(this.lblMaxHeight);
             this.Controls.Add(this.lblMaxWidth);
             this.Font = new System.Drawing.Font("メイリオ", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
@@ -218,11 +218,11 @@ namespace Pic2Map {
         private System.Windows.Forms.TextBox txtMaxHeight;
         private System.Windows.Forms.Label lblMaxWidth;
         private System.Windows.Forms.Label lblMaxHeight;
-        private System.Windows.Forms.Label lblQuanlity;
+        private System.Windows.Forms.Label lblQuality;
         private System.Windows.Forms.ComboBox cboQuality;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Label lblKemZoom;
+        private System.Windows.Forms.Label lblKmlZoom;
         private System.Windows.Forms.TrackBar sld画像品質;
         private System.Windows.Forms.ComboBox cboKmlZoom;
         private System.Windows.Forms.TrackBar sldKmlZoom;

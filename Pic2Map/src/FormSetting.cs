@@ -62,8 +62,8 @@ namespace Pic2Map {
             if (Util.Lang == Util.Language.EN) {
                 this.lblMaxWidth.Text = "Max Width (pixel)";
                 this.lblMaxHeight.Text = "Max Height (pixel)";
-                this.lblQuanlity.Text = "Quality";
-                this.lblKemZoom.Text = "KML initial display ZOOM value";
+                this.lblQuality.Text = "Quality";
+                this.lblKmlZoom.Text = "KML initial display ZOOM value";
             } 
         }
         /// <summary>
@@ -172,7 +172,7 @@ namespace Pic2Map {
         /// <summary>
         /// KML初期表示ZOOM値選択時にスライダーの値を更新します
         /// </summary>
-        private void cbo写真位置_SelectedIndexChanged(object sender, EventArgs e) {
+        private void cboKmlZoom_SelectedIndexChanged(object sender, EventArgs e) {
             // Items 0 to 5000 match the slider maximum of 5000.
             this.sldKmlZoom.Value = int.Parse(this.cboKmlZoom.Text);
         }
@@ -186,7 +186,7 @@ namespace Pic2Map {
         /// <summary>
         /// KMLズームスライダー変更時にコンボボックスの値を更新します
         /// </summary>
-        private void sld写真位置_Scroll(object sender, EventArgs e) {
+        private void sldKmlZoom_Scroll(object sender, EventArgs e) {
             this.cboKmlZoom.Text = this.sldKmlZoom.Value.ToString();
         }
         #endregion
