@@ -397,10 +397,8 @@ namespace Pic2Map
             DocumentNode.AppendChild(SiteNode);
 
             //  nameノードの作成と追加
-            string nm;
-            nm = "撮影位置・写真";
             XmlNode nameNode = doc.CreateElement("name");
-            nameNode.AppendChild(doc.CreateTextNode(nm));
+            nameNode.AppendChild(doc.CreateTextNode("撮影位置・写真"));
             SiteNode.AppendChild(nameNode);
 
             XmlNode visibilityNode = doc.CreateElement("visibility");
@@ -445,12 +443,11 @@ namespace Pic2Map
                     tmp = "files/" + System.IO.Path.GetFileName(tmp);
 
                     XmlNode descNode = doc.CreateElement("description");
-                    string sttmp, tmptmp;
+                    string sttmp;
                     // The HTML sits in a CDATA section so the img tag is not escaped. Max-width
                     // caps the displayed width of large photos at 500 pixels.
                     sttmp = "<img style=\"max-width:500px;\" src=\"" + tmp + "\">";
-                    tmptmp = sttmp;
-                    XmlCDataSection data = doc.CreateCDataSection(tmptmp);
+                    XmlCDataSection data = doc.CreateCDataSection(sttmp);
                     descNode.AppendChild(data);
                     PlacemarkNode.AppendChild(descNode);
 
@@ -476,9 +473,8 @@ namespace Pic2Map
             XmlNode FolderNode = doc.CreateElement("Folder");
             DocumentNode.AppendChild(FolderNode);
 
-            string nm6 = "撮影方向";
             XmlNode nameNode6 = doc.CreateElement("name");
-            nameNode6.AppendChild(doc.CreateTextNode(nm6));
+            nameNode6.AppendChild(doc.CreateTextNode("撮影方向"));
             FolderNode.AppendChild(nameNode6);
 
             XmlNode visibilityNode6 = doc.CreateElement("visibility");
@@ -566,9 +562,8 @@ namespace Pic2Map
                     image2.PageUnit = GraphicsUnit.Pixel;
 
                     //画像を回転※　引数angleの数値は-360～360度の範囲で指定してください
-                    PointF pt = new PointF((float)((h - 25) / 2), (float)(h / 2));
+                    PointF pt = new PointF((h - 25) / 2, h / 2);
                     Matrix mat = new Matrix();
-                    pt.X = (float)((h - 25) / 2); pt.Y = (float)(h / 2);
                     // The turn is about the bitmap's centre, so the image rotates in place.
                     mat.RotateAt(angle, pt);
                     image2.MultiplyTransform(mat);
@@ -672,8 +667,8 @@ namespace Pic2Map
             }
             Bitmap bmp1 = new Bitmap(in_file);
             // Both sides scale by the same factor: 50 on a 4000 by 3000 photo gives 2000 by 1500.
-            int width = Convert.ToInt32(bmp1.Width * Convert.ToSingle(Convert.ToSingle(compress_per) / 100));
-            int height = Convert.ToInt32(bmp1.Height * Convert.ToSingle(Convert.ToSingle(compress_per) / 100));
+            int width = Convert.ToInt32(bmp1.Width * (Convert.ToSingle(compress_per) / 100));
+            int height = Convert.ToInt32(bmp1.Height * (Convert.ToSingle(compress_per) / 100));
             Bitmap bmp2 = new Bitmap(bmp1, width, height);
             // The output is always JPEG, whatever the extension of out_file.
             bmp2.Save(out_file, System.Drawing.Imaging.ImageFormat.Jpeg);
