@@ -9,9 +9,9 @@ namespace ObveRel
     {
         static void Main(string[] args)        
         {
-            DirectoryInfo sort_folder = new DirectoryInfo(@"C:\inetpub");
+            DirectoryInfo inetpub_folder = new DirectoryInfo(@"C:\inetpub");
             // Only the inetpub folder's presence is checked, as a sign that IIS is installed.
-            if (!sort_folder.Exists)
+            if (!inetpub_folder.Exists)
             {
                 String Not_found = "IIS(インターネットインフォメーションサービス)をインストールしてからpic2mapをインストールしてください。";
                 MessageBox.Show(Not_found, "Install Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -27,14 +27,13 @@ namespace ObveRel
         static private void DirectoryCopy(string src_str, string dest_str)
         { 
  
-           DirectoryInfo src = new DirectoryInfo(src_str);
-           if (!src.Exists)
+           DirectoryInfo src_dir = new DirectoryInfo(src_str);
+           if (!src_dir.Exists)
            {
               MessageBox.Show("ERROR:" + src_str + " doesn’t exist!");
               return;
            }
 
-           DirectoryInfo src_dir = new DirectoryInfo(src_str);
            DirectoryInfo dest_dir = new DirectoryInfo(dest_str);
 
            // New folders take the source folder's attributes; existing folders keep their own.
