@@ -91,11 +91,11 @@ namespace Pic2Map {
                 bool gps = false;
                 using (Image img = Image.FromFile(file)) {
                     int[] ids = img.PropertyIdList;
-                    //Windows の GDI+ は値をリトルエンディアンに揃えるが、libgdiplus はファイルのまま返す
-                    bool motorola = Type.GetType("Mono.Runtime") != null && IsMotorola(file);
                     //GPS緯度(0x0002)・GPS経度(0x0004)
                     if (Array.IndexOf(ids, 0x0002) >= 0 && Array.IndexOf(ids, 0x0004) >= 0) {
                         gps = true;
+                        //Windows の GDI+ は値をリトルエンディアンに揃えるが、libgdiplus はファイルのまま返す
+                        bool motorola = Type.GetType("Mono.Runtime") != null && IsMotorola(file);
                         lat = ToDegree(img.GetPropertyItem(0x0002).Value, motorola) * (GpsRef(img, ids, 0x0001) == "S" ? -1 : 1);
                         lng = ToDegree(img.GetPropertyItem(0x0004).Value, motorola) * (GpsRef(img, ids, 0x0003) == "W" ? -1 : 1);
                         //GPS撮影方向(0x0011)
